@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace VelriTro.Controls
+{
+    public partial class ConfigModuleTextControl : UserControl
+    {
+    }
+}
