@@ -1,4 +1,3 @@
-using VelriTro.VelriTroClient;
 using System;
 using System.Collections.Generic;
 using System.IO;
