@@ -1,5 +1,3 @@
-using System.IO;
-using System.Windows.Forms;
 using VelriTro.Config;
 using VelriTro.Data;
 using Xunit;
@@ -13,9 +11,8 @@ namespace VelriTro.Tests
         [Fact]
         public void InitDataReadsItemsModuleNamesAndDefaults()
         {
-            File.WriteAllText(Path.Combine(Application.StartupPath, "VelriTro.cfg.xml"),
-                "<config><monitoritems>a.exe|b.exe|</monitoritems><monitortime>0</monitortime>" +
-                "<closemonitorplayer>b.exe</closemonitorplayer></config>");
+            Startup.WriteConfig("<monitoritems>a.exe|b.exe|</monitoritems><monitortime>0</monitortime>" +
+                "<closemonitorplayer>b.exe</closemonitorplayer>");
             JRConfig config = new JRConfig();
 
             Assert.True(config.initData());

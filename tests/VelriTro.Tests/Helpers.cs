@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using VelriTro.Config;
+using VelriTro.Data;
+
+namespace VelriTro.Tests
+{
+    /// <summary>Reaches the forms' private controls and handlers, as their own events do.</summary>
+    static class Private
+    {
+        const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, Flags).GetValue(target);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, Flags).Invoke(target, args);
+        }
+    }
+
+    /// <summary>The files the program reads beside its exe, which for the tests is the runner's folder.</summary>
+    static class Startup
+    {
+        public static string PathOf(string name)
+        {
+            return Path.Combine(Application.StartupPath, name);
+        }
+
+        public static void WriteConfig(string elements)
+        {
+            File.WriteAllText(PathOf("VelriTro.cfg.xml"), "<config>" + elements + "</config>");
+        }
+    }
+
+    /// <summary>
+    /// MainForm as Program.Main starts it, with a chosen MAC so that no first-run dialog opens.
+    /// Dispose stops its guard loop and waits for it, as 退出监控 does.
+    /// </summary>
+    sealed class StartedMainForm : IDisposable
+    {
+        public readonly MainForm Form;
+
+        public StartedMainForm(string elements)
+        {
+            File.WriteAllText(Startup.PathOf("LocalMac.conf"), "02FC00000001\n");
+            Startup.WriteConfig("<monitortime>100</monitortime><player>p.exe</player><closemonitorplayer>c.exe</closemonitorplayer>" + elements);
+            Form = new MainForm();
+        }
+
+        public void Dispose()
+        {
+            Private.Get<MonitorOperation>(Form, "monitorOperation").stop();
+            Thread.Sleep(JRConfig.getInstance().iMonitorTime + 500);
+            Form.Dispose();
+        }
+    }
+}
