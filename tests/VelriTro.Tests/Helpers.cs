@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -21,6 +23,35 @@ namespace VelriTro.Tests
         public static object Call(object target, string name, params object[] args)
         {
             return target.GetType().GetMethod(name, Flags).Invoke(target, args);
+        }
+    }
+
+    /// <summary>
+    /// Runs a handler whose message boxes are modal: a timer on this thread, which their loop
+    /// still serves, answers each with the reply given and keeps its text.
+    /// </summary>
+    static class Dialogs
+    {
+        public static List<string> Run(Action action, DialogResult reply = DialogResult.OK)
+        {
+            List<string> texts = new List<string>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (form.GetType().Name == "MessageBoxForm")
+                        {
+                            texts.Add(Private.Get<string>(form, "msgbox_text"));
+                            form.DialogResult = reply;
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
         }
     }
 
