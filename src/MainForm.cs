@@ -59,21 +59,7 @@ namespace VelriTro
             monitorOperation = new MonitorOperation();
 
             //初始化监控列表
-            int iCount = JRConfig.getInstance().monitorItemList.Count;
-            for (int i = 0; i < iCount; i++)
-            {
-                MonitorItem monitorItem = (MonitorItem)JRConfig.getInstance().monitorItemList[i];
-                string strMonitorName = monitorItem.strMonitorName;
-                string status = monitorItem.getStatus();
-
-                // The module name is the item key. timerUpdate_Tick looks items up by this key, so
-                // module names must be unique. With duplicates, Items[name] returns only the first
-                // match.
-                listViewMonitor.Items.Add(strMonitorName, strMonitorName, i);
-                // This adds sub-item 1, which timerUpdate_Tick fills with the status text. It
-                // starts empty until the first tick.
-                listViewMonitor.Items[strMonitorName].SubItems.Add("");
-            }
+            initMonitorList();
 
             //窗体大小改变
             this.SizeChanged += new EventHandler(MainForm_SizeChanged);
@@ -135,6 +121,28 @@ namespace VelriTro
             timerUpdate.Interval = 2000;
             timerUpdate.Tick += new EventHandler(timerUpdate_Tick);
             timerUpdate.Start();
+        }
+        /// <summary>
+        /// 初始化监控列表，每个监控项一行
+        /// </summary>
+        private void initMonitorList()
+        {
+            listViewMonitor.Items.Clear();
+            int iCount = JRConfig.getInstance().monitorItemList.Count;
+            for (int i = 0; i < iCount; i++)
+            {
+                MonitorItem monitorItem = (MonitorItem)JRConfig.getInstance().monitorItemList[i];
+                string strMonitorName = monitorItem.strMonitorName;
+                string status = monitorItem.getStatus();
+
+                // The module name is the item key. timerUpdate_Tick looks items up by this key, so
+                // module names must be unique. With duplicates, Items[name] returns only the first
+                // match.
+                listViewMonitor.Items.Add(strMonitorName, strMonitorName, i);
+                // This adds sub-item 1, which timerUpdate_Tick fills with the status text. It
+                // starts empty until the first tick.
+                listViewMonitor.Items[strMonitorName].SubItems.Add("");
+            }
         }
         /// <summary>
         /// 防止进程被多次启动
@@ -629,6 +637,7 @@ namespace VelriTro
                 {
                     JRConfig.getInstance().initData();
                 }
+                initMonitorList();
             }
             
         }

@@ -42,6 +42,13 @@ namespace VelriTro.Data
                 return "√";
             return "×";
         }
+        /// <summary>
+        /// 列表中显示监控程序名称
+        /// </summary>
+        public override string ToString()
+        {
+            return strMonitorName;
+        }
     }
     /// <summary>
     ///监控进程的核心类

@@ -67,8 +67,8 @@ namespace VelriTro.DialogBox
         }
 
         /// <summary>
-        /// Rebuilds VelriTro.cfg.xml with only three elements; setforeground, localmac, hideshow,
-        /// player and closemonitorplayer are not kept and fall back to defaults on the next read.
+        /// Changes monitoritems, commservicedelay and monitortime in VelriTro.cfg.xml as it stands;
+        /// every other element is kept.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
@@ -89,27 +89,12 @@ namespace VelriTro.DialogBox
             string strFile = Application.StartupPath + "\\VelriTro.cfg.xml";
 
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-            System.Xml.XmlDeclaration xmldecl;
-            xmldecl = doc.CreateXmlDeclaration("1.0", "UTF-8", null);
-            doc.AppendChild(xmldecl);
-
-            System.Xml.XmlElement root = doc.CreateElement("config");
-            doc.AppendChild(root);
-
-            System.Xml.XmlElement elementMonitorItem = doc.CreateElement("monitoritems");
-            elementMonitorItem.InnerText = strMonitorItems;
-            root.AppendChild(elementMonitorItem);
-
-            System.Xml.XmlElement elementCommDelay = doc.CreateElement("commservicedelay");
-            elementCommDelay.InnerText = strCommDelay;
-            root.AppendChild(elementCommDelay);
-
-            System.Xml.XmlElement elementMontorTime = doc.CreateElement("monitortime");
-            elementMontorTime.InnerText = strMonitorTime;
-            root.AppendChild(elementMontorTime);
-
             try
             {
+                doc.Load(strFile);
+                setElement(doc, "monitoritems", strMonitorItems);
+                setElement(doc, "commservicedelay", strCommDelay);
+                setElement(doc, "monitortime", strMonitorTime);
                 doc.Save(strFile);
             }
             catch 
@@ -122,6 +107,20 @@ namespace VelriTro.DialogBox
             // Set only after a successful write so the caller can tell that the settings changed.
             this.bSaveSuccess = true;
             this.Close();
+        }
+
+        /// <summary>
+        /// An element the file lacks is put first, so monitoritems is read before the elements
+        /// that act on its items.
+        /// </summary>
+        private void setElement(System.Xml.XmlDocument doc, string strName, string strValue)
+        {
+            System.Xml.XmlNode node = doc.DocumentElement.SelectSingleNode(strName);
+            if (node == null)
+            {
+                node = doc.DocumentElement.PrependChild(doc.CreateElement(strName));
+            }
+            node.InnerText = strValue;
         }
 
         private void btnExit_Click(object sender, EventArgs e)

@@ -27,14 +27,16 @@ namespace VelriTro.Tests
     }
 
     /// <summary>
-    /// Runs a handler whose message boxes are modal: a timer on this thread, which their loop
-    /// still serves, answers each with the reply given and keeps its text.
+    /// Runs a handler whose dialogs are modal: a timer on this thread, which their loop still
+    /// serves, answers each message box with the reply given and keeps its text, and hands any
+    /// other modal form to useForm.
     /// </summary>
     static class Dialogs
     {
-        public static List<string> Run(Action action, DialogResult reply = DialogResult.OK)
+        public static List<string> Run(Action action, DialogResult reply = DialogResult.OK, Action<Form> useForm = null)
         {
             List<string> texts = new List<string>();
+            HashSet<Form> used = new HashSet<Form>();
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += (sender, e) =>
@@ -45,6 +47,11 @@ namespace VelriTro.Tests
                         {
                             texts.Add(Private.Get<string>(form, "msgbox_text"));
                             form.DialogResult = reply;
+                        }
+                        else if (form.Modal && useForm != null && used.Add(form))
+                        {
+                            // Later, so that this tick ends and can answer the form's own message boxes.
+                            form.BeginInvoke(useForm, form);
                         }
                     }
                 };
