@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -74,7 +75,87 @@ namespace VelriTro.Tests
         {
             File.WriteAllText(PathOf("VelriTro.cfg.xml"), "<config>" + elements + "</config>");
         }
+
+        /// <summary>Today's run log, read beside the program's writes.</summary>
+        public static string Log()
+        {
+            string file = PathOf("log/VelriTro_" + (int)DateTime.Now.DayOfWeek + ".log");
+            using (FileStream stream = new FileStream(file, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite))
+            using (StreamReader reader = new StreamReader(stream))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+
+        /// <summary>Polls, serving this thread's messages, until the condition holds or time is up.</summary>
+        public static bool WaitUntil(Func<bool> condition, int milliseconds = 10000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > milliseconds)
+                {
+                    return false;
+                }
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return true;
+        }
     }
+
+    /// <summary>
+    /// Native programs for the guard, which finds a program by its name: a managed one would run as
+    /// mono-sgen. Each waits until it is killed.
+    /// </summary>
+    static class Native
+    {
+        public static string Build(string fileName)
+        {
+            string path = Startup.PathOf(fileName);
+            if (!File.Exists(path))
+            {
+                Run("gcc", "-x c -o \"" + path + "\" -", "#include <unistd.h>\nint main(void){for(;;)pause();}\n");
+            }
+            return path;
+        }
+
+        public static string Run(string file, string arguments, string input = "")
+        {
+            ProcessStartInfo info = new ProcessStartInfo(file, arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            };
+            using (Process process = Process.Start(info))
+            {
+                process.StandardInput.Write(input);
+                process.StandardInput.Close();
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output;
+            }
+        }
+
+        public static int Count(string name)
+        {
+            return Process.GetProcessesByName(name).Length;
+        }
+
+        public static void KillAll(string name)
+        {
+            foreach (Process process in Process.GetProcessesByName(name))
+            {
+                try
+                {
+                    process.Kill();
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
+        }    }
 
     /// <summary>
     /// MainForm as Program.Main starts it, with a chosen MAC so that no first-run dialog opens.
@@ -93,6 +174,7 @@ namespace VelriTro.Tests
 
         public void Dispose()
         {
+            Private.Get<System.Windows.Forms.Timer>(Form, "timerUpdate").Stop();
             Private.Get<MonitorOperation>(Form, "monitorOperation").stop();
             Thread.Sleep(JRConfig.getInstance().iMonitorTime + 500);
             Form.Dispose();

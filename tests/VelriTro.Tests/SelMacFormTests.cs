@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
@@ -8,7 +10,7 @@ namespace VelriTro.Tests
 {
     public class SelMacFormTests
     {
-        [Fact]
+        [Fact, Trait("job", "2")]
         public void ListsThisMachinesAdapterMacsWithoutColons()
         {
             string[] expected = NetworkInterface.GetAllNetworkInterfaces()
@@ -22,6 +24,24 @@ namespace VelriTro.Tests
                 ComboBox macs = Private.Get<ComboBox>(form, "comboBoxMac");
                 Assert.NotEmpty(expected);
                 Assert.Equal(expected, macs.Items.Cast<string>().OrderBy(m => m).ToArray());
+            }
+        }
+
+        [Fact, Trait("job", "2")]
+        public void OkAsksForAChoiceThenWritesTheChosenMacAndCloses()
+        {
+            using (SelMacForm form = new SelMacForm())
+            {
+                form.Show();
+                Assert.Equal(new[] { "please select the mac from list" }, Dialogs.Run(() => Private.Call(form, "btnOK_Click", null, EventArgs.Empty)));
+                Assert.True(form.Visible);
+
+                ComboBox macs = Private.Get<ComboBox>(form, "comboBoxMac");
+                macs.SelectedIndex = 0;
+                Private.Call(form, "btnOK_Click", null, EventArgs.Empty);
+
+                Assert.Equal(new[] { (string)macs.Items[0] }, File.ReadAllLines(Startup.PathOf("LocalMac.conf")));
+                Assert.True(form.IsDisposed || !form.Visible);
             }
         }
     }

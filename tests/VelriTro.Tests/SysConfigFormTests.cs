@@ -10,7 +10,7 @@ namespace VelriTro.Tests
 {
     public class SysConfigFormTests
     {
-        [Fact]
+        [Fact, Trait("job", "7")]
         public void ListsProgramsByNameAndSaveKeepsTheOtherElements()
         {
             Startup.WriteConfig("<monitoritems>a.exe|b.exe|</monitoritems><player>a.exe</player><closemonitorplayer>b.exe</closemonitorplayer>");
@@ -27,7 +27,7 @@ namespace VelriTro.Tests
             Assert.Contains("<player>a.exe</player>", saved);
         }
 
-        [Fact]
+        [Fact, Trait("job", "7")]
         public void MainFormReloadsAndListsWhatWasSaved()
         {
             using (StartedMainForm main = new StartedMainForm("<monitoritems>a.exe|b.exe|</monitoritems>"))

@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Windows.Forms;
 using VelriTro.Data;
 using Xunit;
@@ -7,15 +6,12 @@ namespace VelriTro.Tests
 {
     public class WindowTests
     {
-        static string MapState(int hwnd)
+        public static string MapState(int hwnd)
         {
-            Process p = Process.Start(new ProcessStartInfo("xwininfo", "-id " + hwnd) { UseShellExecute = false, RedirectStandardOutput = true });
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return output.Contains("IsUnMapped") ? "hidden" : "shown";
+            return Native.Run("xwininfo", "-id " + hwnd).Contains("IsUnMapped") ? "hidden" : "shown";
         }
 
-        [Fact]
+        [Fact, Trait("job", "10")]
         public void ShowHiddenModulesCheckboxMapsAndUnmapsTheModuleWindow()
         {
             using (StartedMainForm main = new StartedMainForm("<monitoritems>win.exe|</monitoritems><hideshow>win.exe</hideshow>" +
@@ -32,6 +28,38 @@ namespace VelriTro.Tests
                 Assert.Equal("hidden", MapState(hwnd));
                 box.Checked = true;
                 Assert.Equal("shown", MapState(hwnd));
+            }
+        }
+
+        [Fact, Trait("job", "6")]
+        public void StartsHiddenInTheTrayCloseIsCancelledAndTheTrayShowsAndHides()
+        {
+            using (StartedMainForm main = new StartedMainForm(""))
+            {
+                MainForm form = main.Form;
+                form.Show();
+                Application.DoEvents();
+                try
+                {
+                    Assert.False(form.Visible);
+                    Private.Get<ToolStripMenuItem>(form, "ToolStripMenuItem_Show").PerformClick();
+                    Assert.True(form.Visible);
+                    Assert.Equal(FormWindowState.Normal, form.WindowState);
+
+                    // Closing asks for a minimize instead, which only a window manager carries out.
+                    form.Close();
+                    Application.DoEvents();
+                    Assert.False(form.IsDisposed);
+
+                    Private.Get<ToolStripMenuItem>(form, "ToolStripMenuItem_Hide").PerformClick();
+                    Assert.False(form.Visible);
+                    Private.Call(form, "notifyIconShell_MouseDoubleClick", null, null);
+                    Assert.True(form.Visible);
+                }
+                finally
+                {
+                    HotKey.UnregisterHotKey(form.Handle, 100);
+                }
             }
         }
     }

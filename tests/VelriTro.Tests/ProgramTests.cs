@@ -1,0 +1,57 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace VelriTro.Tests
+{
+    public class ProgramTests
+    {
+        /// <summary>The id of the X window with this exact title, or 0.</summary>
+        static int WindowId(string title)
+        {
+            Match match = Regex.Match(Native.Run("xwininfo", "-root -tree"), "(0x[0-9a-f]+) \"" + Regex.Escape(title) + "\"");
+            return match.Success ? Convert.ToInt32(match.Groups[1].Value, 16) : 0;
+        }
+
+        [Fact, Trait("job", "1"), Trait("job", "5"), Trait("job", "6")]
+        public void StartsLogsHidesToTheTrayShowsOnAltOneAndExitsOnTheExitButton()
+        {
+            File.WriteAllText(Startup.PathOf("LocalMac.conf"), "02FC00000001\n");
+            Startup.WriteConfig("<monitortime>100</monitortime><player>p.exe</player><closemonitorplayer>c.exe</closemonitorplayer>" +
+                "<layer>l</layer><layerindividual>li</layerindividual><node>n</node><nodeindividual>ni</nodeindividual>");
+            int mark = Startup.Log().Length;
+            Process program = Process.Start(new ProcessStartInfo("mono", "\"" + Startup.PathOf("VelriTro.exe") + "\"")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = Startup.PathOf("")
+            });
+            try
+            {
+                Assert.True(Startup.WaitUntil(() => Startup.Log().Substring(mark).Contains("自动运行，开始监控！")));
+                string log = Startup.Log().Substring(mark);
+                Assert.Contains("the mutex value is: True", log);
+                Assert.Contains("begin running application", log);
+                Assert.True(Startup.WaitUntil(() => WindowId("进程监控") != 0));
+                int window = WindowId("进程监控");
+                Assert.True(Startup.WaitUntil(() => WindowTests.MapState(window) == "hidden"));
+
+                Native.Run("xdotool", "key alt+1");
+                Assert.True(Startup.WaitUntil(() => WindowTests.MapState(window) == "shown"));
+
+                Native.Run("xdotool", "mousemove --window " + WindowId("退出监控") + " 10 10 click 1");
+                Assert.True(program.WaitForExit(10000));
+                Assert.Equal(0, program.ExitCode);
+                Assert.Contains("点击“退出监控”按钮", Startup.Log().Substring(mark));
+            }
+            finally
+            {
+                if (!program.HasExited)
+                {
+                    program.Kill();
+                }
+            }
+        }
+    }
+}
