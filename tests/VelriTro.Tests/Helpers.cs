@@ -155,7 +155,8 @@ namespace VelriTro.Tests
                 {
                 }
             }
-        }    }
+        }
+    }
 
     /// <summary>
     /// MainForm as Program.Main starts it, with a chosen MAC so that no first-run dialog opens.
