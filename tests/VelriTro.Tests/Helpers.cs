@@ -76,6 +76,16 @@ namespace VelriTro.Tests
             File.WriteAllText(PathOf("VelriTro.cfg.xml"), "<config>" + elements + "</config>");
         }
 
+        /// <summary>
+        /// What MainForm reads at start: a chosen MAC, so that no first-run dialog opens, and
+        /// settings with a short guard round and player names the foreground round can cut.
+        /// </summary>
+        public static void WriteMainFormFiles(string elements)
+        {
+            File.WriteAllText(PathOf("LocalMac.conf"), "02FC00000001\n");
+            WriteConfig("<monitortime>100</monitortime><player>p.exe</player><closemonitorplayer>c.exe</closemonitorplayer>" + elements);
+        }
+
         /// <summary>Today's run log, read beside the program's writes.</summary>
         public static string Log()
         {
@@ -138,6 +148,12 @@ namespace VelriTro.Tests
             }
         }
 
+        /// <summary>Whether X has the window mapped, as xwininfo reports it.</summary>
+        public static string MapState(int hwnd)
+        {
+            return Run("xwininfo", "-id " + hwnd).Contains("IsUnMapped") ? "hidden" : "shown";
+        }
+
         public static int Count(string name)
         {
             return Process.GetProcessesByName(name).Length;
@@ -159,8 +175,8 @@ namespace VelriTro.Tests
     }
 
     /// <summary>
-    /// MainForm as Program.Main starts it, with a chosen MAC so that no first-run dialog opens.
-    /// Dispose stops its guard loop and waits for it, as 退出监控 does.
+    /// MainForm as Program.Main starts it, on Startup.WriteMainFormFiles. Dispose stops its
+    /// guard loop and waits for it, as 退出监控 does.
     /// </summary>
     sealed class StartedMainForm : IDisposable
     {
@@ -168,8 +184,7 @@ namespace VelriTro.Tests
 
         public StartedMainForm(string elements)
         {
-            File.WriteAllText(Startup.PathOf("LocalMac.conf"), "02FC00000001\n");
-            Startup.WriteConfig("<monitortime>100</monitortime><player>p.exe</player><closemonitorplayer>c.exe</closemonitorplayer>" + elements);
+            Startup.WriteMainFormFiles(elements);
             Form = new MainForm();
         }
 

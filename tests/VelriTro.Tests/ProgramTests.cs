@@ -18,9 +18,7 @@ namespace VelriTro.Tests
         [Fact, Trait("job", "1"), Trait("job", "5"), Trait("job", "6")]
         public void StartsLogsHidesToTheTrayShowsOnAltOneAndExitsOnTheExitButton()
         {
-            File.WriteAllText(Startup.PathOf("LocalMac.conf"), "02FC00000001\n");
-            Startup.WriteConfig("<monitortime>100</monitortime><player>p.exe</player><closemonitorplayer>c.exe</closemonitorplayer>" +
-                "<layer>l</layer><layerindividual>li</layerindividual><node>n</node><nodeindividual>ni</nodeindividual>");
+            Startup.WriteMainFormFiles("");
             int mark = Startup.Log().Length;
             Process program = Process.Start(new ProcessStartInfo("mono", "\"" + Startup.PathOf("VelriTro.exe") + "\"")
             {
@@ -35,10 +33,10 @@ namespace VelriTro.Tests
                 Assert.Contains("begin running application", log);
                 Assert.True(Startup.WaitUntil(() => WindowId("进程监控") != 0));
                 int window = WindowId("进程监控");
-                Assert.True(Startup.WaitUntil(() => WindowTests.MapState(window) == "hidden"));
+                Assert.True(Startup.WaitUntil(() => Native.MapState(window) == "hidden"));
 
                 Native.Run("xdotool", "key alt+1");
-                Assert.True(Startup.WaitUntil(() => WindowTests.MapState(window) == "shown"));
+                Assert.True(Startup.WaitUntil(() => Native.MapState(window) == "shown"));
 
                 Native.Run("xdotool", "mousemove --window " + WindowId("退出监控") + " 10 10 click 1");
                 Assert.True(program.WaitForExit(10000));

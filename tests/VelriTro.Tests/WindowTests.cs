@@ -6,11 +6,6 @@ namespace VelriTro.Tests
 {
     public class WindowTests
     {
-        public static string MapState(int hwnd)
-        {
-            return Native.Run("xwininfo", "-id " + hwnd).Contains("IsUnMapped") ? "hidden" : "shown";
-        }
-
         [Fact, Trait("job", "10")]
         public void ShowHiddenModulesCheckboxMapsAndUnmapsTheModuleWindow()
         {
@@ -25,9 +20,9 @@ namespace VelriTro.Tests
                 CheckBox box = Private.Get<CheckBox>(main.Form, "checkBoxShowWindow");
                 box.Checked = true;
                 box.Checked = false;
-                Assert.Equal("hidden", MapState(hwnd));
+                Assert.Equal("hidden", Native.MapState(hwnd));
                 box.Checked = true;
-                Assert.Equal("shown", MapState(hwnd));
+                Assert.Equal("shown", Native.MapState(hwnd));
             }
         }
 
