@@ -50,8 +50,8 @@ namespace VelriTro.DialogBox
             string strFileName = fd.FileName;
             // A program inside the start-up folder is kept as a relative path, so the saved names
             // stay valid if the folder moves.
-            strFileName = strFileName.Replace(Application.StartupPath + "\\", "");
-            this.listViewMonitorItem.Items.Add(strFileName, strFileName);
+            strFileName = strFileName.Replace(Application.StartupPath + System.IO.Path.DirectorySeparatorChar, "");
+            this.listViewMonitorItem.Items.Add(strFileName, strFileName, this.listViewMonitorItem.Items.Count);
         }
 
         private void btnDelete_Click(object sender, EventArgs e)
