@@ -86,11 +86,15 @@ namespace VelriTro.Tests
             WriteConfig("<monitortime>100</monitortime><player>p.exe</player><closemonitorplayer>c.exe</closemonitorplayer>" + elements);
         }
 
-        /// <summary>Today's run log, read beside the program's writes.</summary>
+        /// <summary>Today's run log, read beside the program's writes; empty while there is none.</summary>
         public static string Log()
         {
             string file = PathOf("log/VelriTro_" + (int)DateTime.Now.DayOfWeek + ".log");
-            using (FileStream stream = new FileStream(file, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite))
+            if (!File.Exists(file))
+            {
+                return "";
+            }
+            using (FileStream stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (StreamReader reader = new StreamReader(stream))
             {
                 return reader.ReadToEnd();
