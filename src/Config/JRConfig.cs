@@ -76,9 +76,8 @@ namespace VelriTro.Config
                                MonitorItem item = new MonitorItem();
                                item.strMonitorName = strItem.Trim();
                                // The module name is the text before the first dot, so "a.b.exe"
-                               // gives "a". An item with no dot makes IndexOf return -1, which
-                               // throws and aborts the whole load.
-                               item.strModuleName=strItem.Substring(0, strItem.IndexOf("."));
+                               // gives "a", and an item with no dot is its own module name.
+                               item.strModuleName=item.strMonitorName.Split('.')[0];
                                item.bMonitor = true;
                                monitorItemList.Add(item);
 

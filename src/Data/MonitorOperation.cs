@@ -65,6 +65,8 @@ namespace VelriTro.Data
         public MonitorOperation()
         {
             monitorThread = new Thread(new ThreadStart(monitorStart));
+            // A background thread, so the process ends when the program's main thread does.
+            monitorThread.IsBackground = true;
             monitorThread.Start();
         }
 
@@ -215,9 +217,14 @@ namespace VelriTro.Data
                                 //如果没有设置监控Monitor 杀死进程
                                 strLogMessage = String.Format("发现{0}个{1}进程，全部杀死", processes.Length, strMonitorName);
                                 RunLog.getInstance().writeLog(strLogMessage);
-                                // This Kill has no try/catch, so a failure here escapes the loop
-                                // and ends the monitor thread.
-                                processes[0].Kill();
+                                try
+                                {
+                                    processes[0].Kill();
+                                }
+                                catch (Exception e)
+                                {
+                                    RunLog.getInstance().writeLog("Kill Process Exception:" + e.StackTrace.ToString());
+                                }
                                 item.bStatus = false;
                             }
                         }
@@ -233,19 +240,19 @@ namespace VelriTro.Data
                             //设置播放器在最前面
                             string strPlayerName = JRConfig.getInstance().strPlayerName;
                             // The window title is taken as the file name before its first dot,
-                            // e.g. "Player.exe" gives "Player"; a name without a dot makes IndexOf
-                            // return -1 and Substring throw.
-                            strPlayerName = strPlayerName.Substring(0, strPlayerName.IndexOf("."));
+                            // e.g. "Player.exe" gives "Player", and a name without a dot is the
+                            // title itself; an empty name raises no window.
+                            strPlayerName = strPlayerName.Split('.')[0];
                             // FindWindow is called with a null class, so it matches by exact title
                             // only.
-                            int nWindowHandle = FindWindow(null, strPlayerName);
+                            int nWindowHandle = strPlayerName == "" ? 0 : FindWindow(null, strPlayerName);
                             if (nWindowHandle != 0)
                             {
                                 SetForegroundWindow((IntPtr)nWindowHandle);
                             }
                             strPlayerName = JRConfig.getInstance().strCloseMonitorPlayer;
-                            strPlayerName = strPlayerName.Substring(0, strPlayerName.IndexOf("."));
-                            nWindowHandle = FindWindow(null, strPlayerName);
+                            strPlayerName = strPlayerName.Split('.')[0];
+                            nWindowHandle = strPlayerName == "" ? 0 : FindWindow(null, strPlayerName);
                             if (nWindowHandle != 0)
                             {
                                 SetForegroundWindow((IntPtr)nWindowHandle);

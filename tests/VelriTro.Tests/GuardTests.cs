@@ -15,8 +15,9 @@ namespace VelriTro.Tests
         {
             string dup = Native.Build("dup.exe");
             string off = Native.Build("off.exe");
+            // No player name: the round's raising step must not end the loop.
             Startup.WriteConfig("<monitoritems>dup.exe|off.exe|</monitoritems><monitortime>100</monitortime>" +
-                "<player>dup.exe</player><closemonitorplayer>off.exe</closemonitorplayer>");
+                "<player></player><closemonitorplayer>off.exe</closemonitorplayer>");
             JRConfig.getInstance().initData();
             Process.Start(dup);
             Process.Start(dup);

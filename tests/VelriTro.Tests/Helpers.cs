@@ -78,7 +78,7 @@ namespace VelriTro.Tests
 
         /// <summary>
         /// What MainForm reads at start: a chosen MAC, so that no first-run dialog opens, and
-        /// settings with a short guard round and player names the foreground round can cut.
+        /// settings with a short guard round and the two player names.
         /// </summary>
         public static void WriteMainFormFiles(string elements)
         {
