@@ -36,8 +36,8 @@ namespace VelriTro
 
             //如果本机的MAC地址文件没有，则弹出MAC地址文件
             string strFile = System.Windows.Forms.Application.StartupPath + "\\LocalMac.conf";
-            // The dialog is modal, so it must finish before readLocalMac runs. That method opens
-            // the file with FileMode.Open and throws if the dialog did not create it.
+            // The dialog is modal, so it must finish before readLocalMac runs. Closed without a
+            // choice, it creates no file: the MAC stays empty and the next start asks again.
             if (!File.Exists(strFile))
             {
                 SelMacForm selMacForm = new SelMacForm();
@@ -215,9 +215,12 @@ namespace VelriTro
         private void readLocalMac()
         {
              string strFile = System.Windows.Forms.Application.StartupPath + "\\LocalMac.conf";
+             if (!File.Exists(strFile))
+             {
+                 return;
+             }
 
-             // This throws if the file is missing. An empty file makes ReadLine return null, and
-             // that null goes into strLocalMac.
+             // An empty file makes ReadLine return null, and that null goes into strLocalMac.
              System.IO.FileStream fs = new FileStream(strFile, System.IO.FileMode.Open);
              System.IO.StreamReader sr = new StreamReader(fs);
              sr.BaseStream.Seek(0, System.IO.SeekOrigin.Begin);

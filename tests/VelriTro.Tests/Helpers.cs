@@ -192,6 +192,12 @@ namespace VelriTro.Tests
             Form = new MainForm();
         }
 
+        /// <summary>A MainForm the test has started itself.</summary>
+        public StartedMainForm(MainForm form)
+        {
+            Form = form;
+        }
+
         public void Dispose()
         {
             Private.Get<System.Windows.Forms.Timer>(Form, "timerUpdate").Stop();

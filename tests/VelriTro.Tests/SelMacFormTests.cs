@@ -44,5 +44,22 @@ namespace VelriTro.Tests
                 Assert.True(form.IsDisposed || !form.Visible);
             }
         }
+
+        [Fact, Trait("job", "2")]
+        public void MainFormStartsWhenTheDialogIsClosedWithoutAChoice()
+        {
+            Startup.WriteMainFormFiles("");
+            File.Delete(Startup.PathOf("LocalMac.conf"));
+            MainForm main = null;
+            int mark = Startup.Log().Length;
+
+            Dialogs.Run(() => main = new MainForm(), useForm: dialog => dialog.Close());
+
+            using (new StartedMainForm(main))
+            {
+                Assert.Contains("启动进程保护程序", Startup.Log().Substring(mark));
+                Assert.False(File.Exists(Startup.PathOf("LocalMac.conf")));
+            }
+        }
     }
 }
