@@ -253,9 +253,9 @@ namespace VelriTro
             {
                 foreach (PropertyData pd in mo.Properties)
                 {
-                    // Every adapter is scanned, so the value kept is from the last adapter that
-                    // reports a non-null status, not from any particular one.
-                    if (pd.Name.Equals("NetConnectionStatus") && pd.Value != null)
+                    // Every adapter is scanned: once one reports 2 (connected) that value is kept,
+                    // else the value is from the last adapter that reports a non-null status.
+                    if (pd.Name.Equals("NetConnectionStatus") && pd.Value != null && oReturn != "2")
                     {
                         oReturn = pd.Value.ToString();
                     }

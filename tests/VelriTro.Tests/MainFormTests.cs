@@ -36,16 +36,25 @@ namespace VelriTro.Tests
             Assert.Contains(NetworkInterface.GetAllNetworkInterfaces(), n =>
                 n.NetworkInterfaceType != NetworkInterfaceType.Loopback && n.OperationalStatus == OperationalStatus.Up);
             File.Delete(Startup.PathOf("playbill/网络状态.bill"));
-            using (StartedMainForm main = new StartedMainForm(""))
+            // A disconnected adapter, listed after the connected one.
+            Native.Run("ip", "link add velritro0 type veth peer name velritro1");
+            try
             {
-                XElement data = XDocument.Load(Startup.PathOf("playbill/网络状态.bill")).Root;
-                XElement item = data.Element("item");
+                using (StartedMainForm main = new StartedMainForm(""))
+                {
+                    XElement data = XDocument.Load(Startup.PathOf("playbill/网络状态.bill")).Root;
+                    XElement item = data.Element("item");
 
-                Assert.Equal("网络状态", (string)data.Attribute("columnname"));
-                Assert.True(DateTime.Now - DateTime.Parse((string)data.Attribute("sendtime")) < TimeSpan.FromMinutes(1));
-                Assert.Equal("02FC00000001", (string)item.Attribute("title"));
-                Assert.Equal("connect.png", (string)item.Attribute("clipname"));
-                Assert.Equal("disconnect.png", (string)item.Attribute("thumbnail"));
+                    Assert.Equal("网络状态", (string)data.Attribute("columnname"));
+                    Assert.True(DateTime.Now - DateTime.Parse((string)data.Attribute("sendtime")) < TimeSpan.FromMinutes(1));
+                    Assert.Equal("02FC00000001", (string)item.Attribute("title"));
+                    Assert.Equal("connect.png", (string)item.Attribute("clipname"));
+                    Assert.Equal("disconnect.png", (string)item.Attribute("thumbnail"));
+                }
+            }
+            finally
+            {
+                Native.Run("ip", "link del velritro0");
             }
         }
 
