@@ -498,7 +498,8 @@ namespace VelriTro
             this.notifyIconShell.Visible = false;
 
             //启动bat文件
-            System.Diagnostics.Process.Start("d:\\filedir\\Update.bat", strFileName);
+            // Quoted, so a path with spaces reaches the batch file as one argument.
+            System.Diagnostics.Process.Start("d:\\filedir\\Update.bat", "\"" + strFileName + "\"");
 
             //退出进程
             System.Environment.Exit(0);
@@ -530,10 +531,10 @@ namespace VelriTro
         private string getVersion(string strFileName)
         {
             string strVersion = "";
-            // The version is the text between the first underscore and the next dot. The search
-            // covers the full path, so an underscore in a folder name also counts. For example,
-            // C:\app\Update\pkg_20.rar gives 20, and pkg_1.2.rar gives 1. There must be a dot
-            // after the underscore, or Substring throws.
+            // The version is the text between the first underscore and the next dot of the file
+            // name; the folders are left out. For example, C:\my_app\Update\pkg_20.rar gives 20,
+            // and pkg_1.2.rar gives 1. There must be a dot after the underscore, or Substring throws.
+            strFileName = Path.GetFileName(strFileName);
             int istart = strFileName.IndexOf("_");
             if (istart == -1)
             {
