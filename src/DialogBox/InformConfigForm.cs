@@ -258,13 +258,13 @@ namespace VelriTro.DialogBox
                 if (DeviceInfoNode != null)
                 {
                     //find the nodes in device info node 
-                    foreach (XmlElement MonitorItems in DeviceInfoNode.ChildNodes)
+                    foreach (XmlElement MonitorItems in DeviceInfoNode.ChildNodes.OfType<XmlElement>())
                     {
                         if (MonitorItems.LocalName.Equals("node"))
                         {
                             //find out whether theres node child node
                             bool flag = false;
-                            foreach (XmlElement node in MonitorItems.ChildNodes)
+                            foreach (XmlElement node in MonitorItems.ChildNodes.OfType<XmlElement>())
                             {
                                 if (node.LocalName.Equals("node"))
                                 {
@@ -274,7 +274,7 @@ namespace VelriTro.DialogBox
                             if (!flag)
                             {
                                 ListViewItems itemList = new ListViewItems();
-                                foreach (XmlElement node in MonitorItems.ChildNodes)
+                                foreach (XmlElement node in MonitorItems.ChildNodes.OfType<XmlElement>())
                                 {
                                     if (node.LocalName.Equals("name"))
                                     {
@@ -302,19 +302,19 @@ namespace VelriTro.DialogBox
                                 // "name" elements, the last one wins.
                                 string strFatherName = string.Empty;
                                 //after meets the condition 
-                                foreach (XmlElement node in MonitorItems.ChildNodes)
+                                foreach (XmlElement node in MonitorItems.ChildNodes.OfType<XmlElement>())
                                 {
                                     if (node.LocalName.Equals("name"))
                                     {
                                         strFatherName = node.InnerText.ToString();
                                     }
                                 }
-                                foreach (XmlElement node in MonitorItems.ChildNodes)
+                                foreach (XmlElement node in MonitorItems.ChildNodes.OfType<XmlElement>())
                                 {
                                     if (node.LocalName.Equals("node"))
                                     {
                                         ListViewItems itemList = new ListViewItems();
-                                        foreach (XmlElement node1 in node.ChildNodes)
+                                        foreach (XmlElement node1 in node.ChildNodes.OfType<XmlElement>())
                                         {
                                             if (node1.LocalName.Equals("name"))
                                             {
@@ -459,10 +459,17 @@ namespace VelriTro.DialogBox
             catch (Exception)
             {
                 MessageBox.Show("fails to submit as something wrong with items");
+                return;
             }
-            // Runs after the try/catch, so FTP settings are loaded and an upload is attempted even
-            // when writing the file threw. An exception in LoadFtpInfo is not caught here.
-            LoadFtpInfo();
+            try
+            {
+                LoadFtpInfo();
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("There is something wrong with config file named Commservice.cfg.xml");
+                return;
+            }
             //将路径下面的文件上传
             UploadToFtp(this._strPeerPath);
         }
@@ -652,13 +659,13 @@ namespace VelriTro.DialogBox
                     fs.Close();
                     MessageBox.Show("succeed to upload grouppeer file");
                     // The local file is deleted only after the whole stream has been written and
-                    // closed. If the inner block fails, no message appears and the file stays in
-                    // GroupPeer.
+                    // closed. If the inner block fails, the file stays in GroupPeer.
                     File.Delete(filename);
                 }
                 catch (Exception)
                 {
-
+                    fs.Close();
+                    MessageBox.Show("fail to connect ftp server");
                 }
             }
             catch (Exception)

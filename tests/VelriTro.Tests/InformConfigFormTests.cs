@@ -73,6 +73,7 @@ namespace VelriTro.Tests
             finally
             {
                 server.Kill();
+                server.WaitForExit();
                 Directory.Delete(root, true);
             }
         }
@@ -82,13 +83,15 @@ namespace VelriTro.Tests
         {
             Startup.WriteConfig(Names);
             string devices = Startup.PathOf("config/devices.xml");
-            File.WriteAllText(devices, "<deviceinfo>" +
+            File.WriteAllText(devices, "<deviceinfo><!-- cameras -->" +
                 "<node><name>Cam1</name><ip>ip1</ip><mac>mac1</mac><Port>81</Port></node>" +
-                "<node><node><name>Cam3</name><ip>ip3</ip></node><name>Floor1</name></node>" +
+                "<node><node><!-- third --><name>Cam3</name><ip>ip3</ip></node><name>Floor1</name></node>" +
                 "</deviceinfo>");
             try
             {
-                using (InformConfigForm form = new InformConfigForm())
+                InformConfigForm shown = null;
+                Assert.Empty(Dialogs.Run(() => shown = new InformConfigForm()));
+                using (InformConfigForm form = shown)
                 {
                     Assert.Equal(new[] { "中间层", "中间层1", "中心>节点", "节点1" },
                         new[] { "txtMediaLayer", "textMediaName", "textNodeLayer", "textNodeName" }.Select(n => Private.Get<TextBox>(form, n).Text));
@@ -104,6 +107,36 @@ namespace VelriTro.Tests
             finally
             {
                 File.Delete(devices);
+            }
+        }
+
+        [Fact, Trait("job", "9")]
+        public void SubmitReportsAnUnreachableServerAndMissingFtpSettings()
+        {
+            Startup.WriteConfig(Names);
+            string settings = Startup.PathOf("Config/Commservice.cfg.xml");
+            string kept = File.ReadAllText(settings);
+            try
+            {
+                using (InformConfigForm form = new InformConfigForm())
+                {
+                    File.WriteAllText(Startup.PathOf("LocalMac.conf"), Private.Get<ComboBox>(form, "comboBoxMac").Text);
+                    Private.Get<CheckBox>(form, "chkNode").Checked = true;
+
+                    // Nothing listens at the server that the settings name.
+                    Assert.Equal(new[] { "fail to connect ftp server" }, Dialogs.Run(() => Submit(form)));
+
+                    File.WriteAllText(settings, "<config></config>");
+                    Assert.Equal(new[] { "There is something wrong with config file named Commservice.cfg.xml" }, Dialogs.Run(() => Submit(form)));
+                }
+            }
+            finally
+            {
+                File.WriteAllText(settings, kept);
+                foreach (string file in Directory.GetFiles(Startup.PathOf("GroupPeer")))
+                {
+                    File.Delete(file);
+                }
             }
         }
 
