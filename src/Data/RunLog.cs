@@ -29,13 +29,15 @@ namespace VelriTro.Data
         public void writeLog(string strMessage)
         {
             string strLogFile = getLogFile();
-            StreamWriter writer = new StreamWriter(strLogFile, true, Encoding.UTF8);
-            writer.AutoFlush = true;
-            strMessage = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "         " + strMessage;
+            // The using block closes the file even when a write fails.
+            using (StreamWriter writer = new StreamWriter(strLogFile, true, Encoding.UTF8))
+            {
+                writer.AutoFlush = true;
+                strMessage = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "         " + strMessage;
 
-            writer.WriteLine(strMessage);
-            writer.Flush();
-            writer.Close();
+                writer.WriteLine(strMessage);
+                writer.Flush();
+            }
         }
 
         /// <summary>
