@@ -151,9 +151,9 @@ namespace VelriTro
         {
             int count = 0;//计算剩余同样进程个数
             //定义一个进程数组，将获取进程复制到该进程数组
-            Process[] temp = Process.GetProcesses();
+            Process[] processes = Process.GetProcesses();
             //strName为进程名称
-            foreach (Process pro in temp)
+            foreach (Process pro in processes)
             {
                 // The name is compared exactly, so a copy started under a different exe name is
                 // not counted. The current process is always in the list, so one match is normal
@@ -297,21 +297,21 @@ namespace VelriTro
         /// </summary>
         private void updateStatusBill()
         {
-            string state1 = "";
-            string state2 = "";
+            string strClipName = "";
+            string strThumbnail = "";
             // Only "Connected" selects connect.png. Every other state, including the empty result,
             // is shown as disconnected. thumbnail always holds the opposite image of clipname.
             if (NetStatus().Equals("Connected", StringComparison.CurrentCultureIgnoreCase))
             {
-                state1 = "connect.png";
-                state2 = "disconnect.png";
+                strClipName = "connect.png";
+                strThumbnail = "disconnect.png";
             }
             else
             {
-                state1 = "disconnect.png";
-                state2 = "connect.png";
+                strClipName = "disconnect.png";
+                strThumbnail = "connect.png";
             }
-            string strTempFile = System.Windows.Forms.Application.StartupPath + "\\playbill\\网络状态.bill";
+            string strBillFile = System.Windows.Forms.Application.StartupPath + "\\playbill\\网络状态.bill";
 
             XmlDocument xmldoc = new XmlDocument();
             XmlDeclaration xmldeclaration = xmldoc.CreateXmlDeclaration("1.0", "UTF-8", null);
@@ -327,15 +327,15 @@ namespace VelriTro
 
             XmlElement eleItem = xmldoc.CreateElement("item");
             eleItem.SetAttribute("title", strLocalMac);
-            eleItem.SetAttribute("clipname", state1);
-            eleItem.SetAttribute("thumbnail", state2);
+            eleItem.SetAttribute("clipname", strClipName);
+            eleItem.SetAttribute("thumbnail", strThumbnail);
             elelist.AppendChild(eleItem);
             //创建XML结果集文件
             try
             {
                 // Write errors are ignored, for example a missing playbill folder or a locked
                 // file. The schedule file then keeps its previous content.
-                xmldoc.Save(strTempFile);
+                xmldoc.Save(strBillFile);
             }
             catch
             {
@@ -549,8 +549,8 @@ namespace VelriTro
         {
             // Every process named commservice is killed. A failed kill, such as one that has
             // already exited, is ignored.
-            Process[] cursProgram = Process.GetProcessesByName("commservice");
-            foreach (Process pc in cursProgram)
+            Process[] processes = Process.GetProcessesByName("commservice");
+            foreach (Process pc in processes)
             {
                 try
                 {

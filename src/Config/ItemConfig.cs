@@ -66,13 +66,13 @@ namespace VelriTro.Config
                         strShowName = node.Attributes["showname"] == null ? "" : node.Attributes["showname"].Value.Trim();
                         strType = node.Attributes["type"] == null ? "" : node.Attributes["type"].Value.Trim();
 
-                        ConfigModule BItem = new ConfigModule();
-                        BItem.strTagName = strTagName;
-                        BItem.strShowName = strShowName;
-                        BItem.strType = strType;
+                        ConfigModule module = new ConfigModule();
+                        module.strTagName = strTagName;
+                        module.strShowName = strShowName;
+                        module.strType = strType;
                         // The module is added before its children are read, so a parse error can
                         // leave a partly filled module in the list.
-                        this.moduleList.Add(BItem);
+                        this.moduleList.Add(module);
 
                         foreach (XmlNode childNode in node.ChildNodes)
                         {
@@ -83,12 +83,12 @@ namespace VelriTro.Config
                             strShowName = childNode.Attributes["showname"] == null ? "" : childNode.Attributes["showname"].Value.Trim();
                             strType = childNode.Attributes["type"] == null ? "" : childNode.Attributes["type"].Value.Trim();
                             strValue = childNode.InnerText;
-                            ConfigModule CItem = new ConfigModule();
-                            CItem.strTagName = strTagName;
-                            CItem.strShowName = strShowName;
-                            CItem.strType = strType;
-                            CItem.strInnerText = strValue;
-                            BItem.childList.Add(CItem);
+                            ConfigModule child = new ConfigModule();
+                            child.strTagName = strTagName;
+                            child.strShowName = strShowName;
+                            child.strType = strType;
+                            child.strInnerText = strValue;
+                            module.childList.Add(child);
                         }
                     }
                 }

@@ -258,23 +258,23 @@ namespace VelriTro.DialogBox
                 if (DeviceInfoNode != null)
                 {
                     //find the nodes in device info node 
-                    foreach (XmlElement MonitorItems in DeviceInfoNode.ChildNodes.OfType<XmlElement>())
+                    foreach (XmlElement DeviceNode in DeviceInfoNode.ChildNodes.OfType<XmlElement>())
                     {
-                        if (MonitorItems.LocalName.Equals("node"))
+                        if (DeviceNode.LocalName.Equals("node"))
                         {
                             //find out whether theres node child node
-                            bool flag = false;
-                            foreach (XmlElement node in MonitorItems.ChildNodes.OfType<XmlElement>())
+                            bool hasChildNode = false;
+                            foreach (XmlElement node in DeviceNode.ChildNodes.OfType<XmlElement>())
                             {
                                 if (node.LocalName.Equals("node"))
                                 {
-                                    flag = true;
+                                    hasChildNode = true;
                                 }
                             }
-                            if (!flag)
+                            if (!hasChildNode)
                             {
                                 ListViewItems itemList = new ListViewItems();
-                                foreach (XmlElement node in MonitorItems.ChildNodes.OfType<XmlElement>())
+                                foreach (XmlElement node in DeviceNode.ChildNodes.OfType<XmlElement>())
                                 {
                                     if (node.LocalName.Equals("name"))
                                     {
@@ -302,37 +302,37 @@ namespace VelriTro.DialogBox
                                 // "name" elements, the last one wins.
                                 string strFatherName = string.Empty;
                                 //after meets the condition 
-                                foreach (XmlElement node in MonitorItems.ChildNodes.OfType<XmlElement>())
+                                foreach (XmlElement node in DeviceNode.ChildNodes.OfType<XmlElement>())
                                 {
                                     if (node.LocalName.Equals("name"))
                                     {
                                         strFatherName = node.InnerText.ToString();
                                     }
                                 }
-                                foreach (XmlElement node in MonitorItems.ChildNodes.OfType<XmlElement>())
+                                foreach (XmlElement node in DeviceNode.ChildNodes.OfType<XmlElement>())
                                 {
                                     if (node.LocalName.Equals("node"))
                                     {
                                         ListViewItems itemList = new ListViewItems();
-                                        foreach (XmlElement node1 in node.ChildNodes.OfType<XmlElement>())
+                                        foreach (XmlElement childNode in node.ChildNodes.OfType<XmlElement>())
                                         {
-                                            if (node1.LocalName.Equals("name"))
+                                            if (childNode.LocalName.Equals("name"))
                                             {
                                                 // Example: group "Floor1" with child "Cam3" gives
                                                 // "Floor1>Cam3".
-                                                itemList._strLayerName = strFatherName + ">" + node1.InnerText.ToString();
+                                                itemList._strLayerName = strFatherName + ">" + childNode.InnerText.ToString();
                                             }
-                                            else if (node1.LocalName.Equals("mac"))
+                                            else if (childNode.LocalName.Equals("mac"))
                                             {
-                                                itemList._strMac = node1.InnerText.ToString();
+                                                itemList._strMac = childNode.InnerText.ToString();
                                             }
-                                            else if (node1.LocalName.Equals("ip"))
+                                            else if (childNode.LocalName.Equals("ip"))
                                             {
-                                                itemList._stringIp = node1.InnerText.ToString();
+                                                itemList._stringIp = childNode.InnerText.ToString();
                                             }
-                                            else if (node1.LocalName.Equals("Port"))
+                                            else if (childNode.LocalName.Equals("Port"))
                                             {
-                                                itemList._strPort = node1.InnerText.ToString();
+                                                itemList._strPort = childNode.InnerText.ToString();
                                             }
                                         }
                                         //create a new list view items
@@ -480,7 +480,7 @@ namespace VelriTro.DialogBox
         public void GetXmlPath(ref string path)
         {
             path = Application.StartupPath;
-            string _strId = this.comboBoxMac.Text;
+            string strMac = this.comboBoxMac.Text;
             string month;
             string date;
             string hour;
@@ -531,7 +531,7 @@ namespace VelriTro.DialogBox
             string strTime = DateTime.Now.Year + month + date + hour + minute + second;
             // Produces StartupPath\GroupPeer\<mac>_<14-digit stamp>.xml. The MAC text comes
             // straight from the combo box, and the GroupPeer folder has to exist already.
-            path = path + "\\GroupPeer\\" + _strId + "_" + strTime + ".xml";
+            path = path + "\\GroupPeer\\" + strMac + "_" + strTime + ".xml";
             this._strPeerPath = path;
         }
         /// <summary>
@@ -589,9 +589,9 @@ namespace VelriTro.DialogBox
             //load the configfile including multipoint ftp file url
             xmlDOC.Load(configPath);
             //Find the outmost node.
-            XmlNode DeviceInfoNode = xmlDOC.SelectSingleNode("//FTPInfo");
-            //find the nodes in device info node 
-            foreach (XmlNode ChildNode in DeviceInfoNode.ChildNodes)
+            XmlNode FtpInfoNode = xmlDOC.SelectSingleNode("//FTPInfo");
+            //find the nodes in the FTPInfo node 
+            foreach (XmlNode ChildNode in FtpInfoNode.ChildNodes)
             {
                 try
                 {
