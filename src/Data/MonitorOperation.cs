@@ -159,7 +159,7 @@ namespace VelriTro.Data
                                 }
                                 catch (Exception e)
                                 {
-                                    RunLog.getInstance().writeLog("Start Process Exception:" + e.StackTrace.ToString());
+                                    RunLog.getInstance().writeLog("Start Process Exception:" + e.StackTrace);
                                     // A failed start skips setting bStatus, so the item keeps its
                                     // previous status and is retried next round.
                                     continue;
@@ -182,7 +182,7 @@ namespace VelriTro.Data
                                 }
                                 catch (Exception e)
                                 {
-                                    RunLog.getInstance().writeLog("Kill Process Exception:" + e.StackTrace.ToString());
+                                    RunLog.getInstance().writeLog("Kill Process Exception:" + e.StackTrace);
                                 }
                             }
                             item.bStatus = false;
@@ -205,7 +205,7 @@ namespace VelriTro.Data
                                 }
                                 catch (Exception e)
                                 {
-                                    RunLog.getInstance().writeLog("发现进程无响应，杀死进程时异常:" + e.Message.ToString());
+                                    RunLog.getInstance().writeLog("发现进程无响应，杀死进程时异常:" + e.Message);
                                     continue;
                                 }
 
@@ -223,7 +223,7 @@ namespace VelriTro.Data
                                 }
                                 catch (Exception e)
                                 {
-                                    RunLog.getInstance().writeLog("Kill Process Exception:" + e.StackTrace.ToString());
+                                    RunLog.getInstance().writeLog("Kill Process Exception:" + e.StackTrace);
                                 }
                                 item.bStatus = false;
                             }
@@ -294,7 +294,7 @@ namespace VelriTro.Data
                             }
                             catch (Exception e)
                             {
-                                RunLog.getInstance().writeLog("杀死进程" + process.ProcessName + "时异常:" + e.Message.ToString());
+                                RunLog.getInstance().writeLog("杀死进程" + process.ProcessName + "时异常:" + e.Message);
                             }
                         }
                         // Set again outside the loop so the item reads as stopped even when it had

@@ -48,10 +48,10 @@ namespace VelriTro.DialogBox
                 LoadConfigXml(_configPath, ref _configHash);
                 GetLocalMacAndIP();
                 //load configured items into 信息部署
-                this.txtMediaLayer.Text = this._configHash["layer"].ToString();
-                this.textMediaName.Text = this._configHash["layerindividual"].ToString();
-                this.textNodeLayer.Text = this._configHash["node"].ToString();
-                this.textNodeName.Text = this._configHash["nodeindividual"].ToString();
+                this.txtMediaLayer.Text = this._configHash["layer"];
+                this.textMediaName.Text = this._configHash["layerindividual"];
+                this.textNodeLayer.Text = this._configHash["node"];
+                this.textNodeName.Text = this._configHash["nodeindividual"];
                 //load combobox items into local machine
                 this.comboBoxIP.DataSource = this._localIP;
                 this.comboBoxMac.DataSource = this._localMac;
@@ -65,7 +65,7 @@ namespace VelriTro.DialogBox
                 //load items into list
                 for (int i = 0; i < _listViewItems.Count; i++)
                 {
-                    string strItemName = this._listViewItems[i]._strLayerName.ToString();
+                    string strItemName = this._listViewItems[i]._strLayerName;
                     string strRelation;
                     // Child entries from LoadItemsIntoList carry names like "Parent>Child". A ">"
                     // in the relation column marks them; top-level entries leave it empty.
@@ -77,9 +77,9 @@ namespace VelriTro.DialogBox
                     {
                         strRelation = String.Empty;
                     }
-                    string strIP = this._listViewItems[i]._stringIp.ToString();
-                    string strMac = _listViewItems[i]._strMac.ToString();
-                    string strPort = _listViewItems[i]._strPort.ToString();
+                    string strIP = this._listViewItems[i]._stringIp;
+                    string strMac = _listViewItems[i]._strMac;
+                    string strPort = _listViewItems[i]._strPort;
                     this.listView1.Items.Add(new ListViewItem(new string[] { strItemName,strRelation,strIP,strMac,strPort }));
                 }
             }
@@ -157,47 +157,47 @@ namespace VelriTro.DialogBox
                 {
                     // Dictionary.Add throws on a repeated key, so each recognised element may
                     // appear only once in the file. Unrecognised elements are ignored.
-                    hashCfg.Add("layer", childNode.InnerText.ToString());
+                    hashCfg.Add("layer", childNode.InnerText);
                 }
                 else if (childNode.LocalName.Equals("layerindividual"))
                 {
-                    hashCfg.Add("layerindividual", childNode.InnerText.ToString());
+                    hashCfg.Add("layerindividual", childNode.InnerText);
                 }
                 else if (childNode.LocalName.Equals("node"))
                 {
-                    hashCfg.Add("node", childNode.InnerText.ToString());
+                    hashCfg.Add("node", childNode.InnerText);
                 }
                 else if (childNode.LocalName.Equals("nodeindividual"))
                 {
-                    hashCfg.Add("nodeindividual", childNode.InnerText.ToString());
+                    hashCfg.Add("nodeindividual", childNode.InnerText);
                 }
                 else if (childNode.LocalName.Equals("monitoritems"))
                 {
-                    hashCfg.Add("monitoritems", childNode.InnerText.ToString());
+                    hashCfg.Add("monitoritems", childNode.InnerText);
                 }
                 else if (childNode.LocalName.Equals("hideshow"))
                 {
-                    hashCfg.Add("hideshow", childNode.InnerText.ToString());
+                    hashCfg.Add("hideshow", childNode.InnerText);
                 }
                 else if (childNode.LocalName.Equals("macsearch"))
                 {
-                    hashCfg.Add("macsearch", childNode.InnerText.ToString());
+                    hashCfg.Add("macsearch", childNode.InnerText);
                 }
                 else if (childNode.LocalName.Equals("grouppeertime"))
                 {
-                    hashCfg.Add("grouppeertime", childNode.InnerText.ToString());
+                    hashCfg.Add("grouppeertime", childNode.InnerText);
                 }
                 else if (childNode.LocalName.Equals("updatetime"))
                 {
-                    hashCfg.Add("updatetime", childNode.InnerText.ToString());
+                    hashCfg.Add("updatetime", childNode.InnerText);
                 }
                 else if (childNode.LocalName.Equals("commservicedelay"))
                 {
-                    hashCfg.Add("commservicedelay", childNode.InnerText.ToString());
+                    hashCfg.Add("commservicedelay", childNode.InnerText);
                 }
                 else if (childNode.LocalName.Equals("monitortime"))
                 {
-                    hashCfg.Add("monitortime", childNode.InnerText.ToString());
+                    hashCfg.Add("monitortime", childNode.InnerText);
                 }
             }
         }
@@ -278,19 +278,19 @@ namespace VelriTro.DialogBox
                                 {
                                     if (node.LocalName.Equals("name"))
                                     {
-                                        itemList._strLayerName = node.InnerText.ToString();
+                                        itemList._strLayerName = node.InnerText;
                                     }
                                     else if (node.LocalName.Equals("mac"))
                                     {
-                                        itemList._strMac = node.InnerText.ToString();
+                                        itemList._strMac = node.InnerText;
                                     }
                                     else if (node.LocalName.Equals("ip"))
                                     {
-                                        itemList._stringIp = node.InnerText.ToString();
+                                        itemList._stringIp = node.InnerText;
                                     }
                                     else if (node.LocalName.Equals("Port"))
                                     {
-                                        itemList._strPort = node.InnerText.ToString();
+                                        itemList._strPort = node.InnerText;
                                     }
                                 }
                                 this._listViewItems.Add(itemList);
@@ -306,7 +306,7 @@ namespace VelriTro.DialogBox
                                 {
                                     if (node.LocalName.Equals("name"))
                                     {
-                                        strFatherName = node.InnerText.ToString();
+                                        strFatherName = node.InnerText;
                                     }
                                 }
                                 foreach (XmlElement node in DeviceNode.ChildNodes.OfType<XmlElement>())
@@ -320,19 +320,19 @@ namespace VelriTro.DialogBox
                                             {
                                                 // Example: group "Floor1" with child "Cam3" gives
                                                 // "Floor1>Cam3".
-                                                itemList._strLayerName = strFatherName + ">" + childNode.InnerText.ToString();
+                                                itemList._strLayerName = strFatherName + ">" + childNode.InnerText;
                                             }
                                             else if (childNode.LocalName.Equals("mac"))
                                             {
-                                                itemList._strMac = childNode.InnerText.ToString();
+                                                itemList._strMac = childNode.InnerText;
                                             }
                                             else if (childNode.LocalName.Equals("ip"))
                                             {
-                                                itemList._stringIp = childNode.InnerText.ToString();
+                                                itemList._stringIp = childNode.InnerText;
                                             }
                                             else if (childNode.LocalName.Equals("Port"))
                                             {
-                                                itemList._strPort = childNode.InnerText.ToString();
+                                                itemList._strPort = childNode.InnerText;
                                             }
                                         }
                                         //create a new list view items
@@ -435,23 +435,23 @@ namespace VelriTro.DialogBox
                 {
                     // Keeps the segment after the first ">": "A>B" gives "B", and "A>B>C" also
                     // gives "B". Text with nothing after ">" gives an empty level.
-                    strLevel = this._submitLayerValue.Split('>')[1].ToString();
+                    strLevel = this._submitLayerValue.Split('>')[1];
                 }
                 else
                 {
-                    strLevel = this._submitLayerValue.ToString();
+                    strLevel = this._submitLayerValue;
                 }
                 if (_submitLayerName.Contains('>'))
                 {
-                    strName = this._submitLayerName.Split('>')[1].ToString();
+                    strName = this._submitLayerName.Split('>')[1];
                 }
                 else
                 {
-                    strName = this._submitLayerName.ToString();
+                    strName = this._submitLayerName;
                 }
                 string strIp = this.comboBoxIP.Text;
                 string strMac = this.comboBoxMac.Text;
-                string strPort = this.textPort.Text.ToString();
+                string strPort = this.textPort.Text;
                 //get the path according to setting the time
                 GetXmlPath(ref path);
                 this.WriteToXml(this._strPeerPath, strLevel, strName, strIp, strMac, strPort);
@@ -488,7 +488,7 @@ namespace VelriTro.DialogBox
             string second;
             // Each date part below is padded to two digits, so month 3 becomes "03". Together they
             // form a fixed-width yyyyMMddHHmmss stamp.
-            if (int.Parse(DateTime.Now.Month.ToString()) < 10)
+            if (DateTime.Now.Month < 10)
             {
                 month = "0" + DateTime.Now.Month;
             }
@@ -496,7 +496,7 @@ namespace VelriTro.DialogBox
             {
                 month = DateTime.Now.Month.ToString();
             }
-            if (int.Parse(DateTime.Now.Day.ToString()) < 10)
+            if (DateTime.Now.Day < 10)
             {
                 date = "0" + DateTime.Now.Day;
             }
@@ -504,7 +504,7 @@ namespace VelriTro.DialogBox
             {
                 date = DateTime.Now.Day.ToString();
             }
-            if (int.Parse(DateTime.Now.Hour.ToString()) < 10)
+            if (DateTime.Now.Hour < 10)
             {
                 hour = "0" + DateTime.Now.Hour;
             }
@@ -512,7 +512,7 @@ namespace VelriTro.DialogBox
             {
                 hour = DateTime.Now.Hour.ToString();
             }
-            if (int.Parse(DateTime.Now.Minute.ToString()) < 10)
+            if (DateTime.Now.Minute < 10)
             {
                 minute = "0" + DateTime.Now.Minute;
             }
@@ -520,7 +520,7 @@ namespace VelriTro.DialogBox
             {
                 minute = DateTime.Now.Minute.ToString();
             }
-            if (int.Parse(DateTime.Now.Second.ToString()) < 10)
+            if (DateTime.Now.Second < 10)
             {
                 second = "0" + DateTime.Now.Second;
             }
@@ -599,15 +599,15 @@ namespace VelriTro.DialogBox
                     // ones keep the value from any previous load.
                     if (ChildNode.LocalName.Equals("Server"))
                     {
-                        _ftpServerUrl = ChildNode.InnerText.ToString();
+                        _ftpServerUrl = ChildNode.InnerText;
                     }
                     else if (ChildNode.LocalName.Equals("User"))
                     {
-                        _ftpUsername = ChildNode.InnerText.ToString();
+                        _ftpUsername = ChildNode.InnerText;
                     }
                     else if (ChildNode.LocalName.Equals("Password"))
                     {
-                        _ftpPassword = ChildNode.InnerText.ToString();
+                        _ftpPassword = ChildNode.InnerText;
                     }
                 }
                 catch (Exception)
