@@ -25,7 +25,6 @@ namespace VelriTro
             if (!JRConfig.getInstance().readItemConfig())
                 return false;
 
-            int iNum = JRConfig.getInstance().itemConfigList.Count;
             foreach (ItemConfig config in JRConfig.getInstance().itemConfigList)
             {
                 TabPage page = new TabPage(config.strFileShowName);

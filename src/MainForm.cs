@@ -133,7 +133,6 @@ namespace VelriTro
             {
                 MonitorItem monitorItem = (MonitorItem)JRConfig.getInstance().monitorItemList[i];
                 string strMonitorName = monitorItem.strMonitorName;
-                string status = monitorItem.getStatus();
 
                 // The module name is the item key. timerUpdate_Tick looks items up by this key, so
                 // module names must be unique. With duplicates, Items[name] returns only the first
@@ -388,11 +387,10 @@ namespace VelriTro
                 
                 //检查需要重起动的情况
                 //Microsoft .NET Framework
-                IntPtr hwnd= new System.IntPtr(0);
                 // FindWindow matches the whole title exactly. Each tick that still sees such a
                 // dialog starts ReStart.bat again. The relative path resolves against the current
                 // working directory.
-                hwnd = (IntPtr)FindWindow(null, "Microsoft .NET Framework");
+                IntPtr hwnd = (IntPtr)FindWindow(null, "Microsoft .NET Framework");
                 if (hwnd != System.IntPtr.Zero)
                 {
                     System.Diagnostics.Process.Start("ReStart.bat");

@@ -49,7 +49,6 @@ namespace VelriTro.Controls
 
                 foreach (VelriTro.Data.ConfigModule child in module.childList)
                 {
-                    string strType = child.strType;
                     ConfigModuleTextControl configModuleTextControl = new ConfigModuleTextControl(child);
                     this.tableLayoutPanelConfig.Controls.Add(configModuleTextControl,0,iNum ++);
                     configModuleTextControl.Dock = DockStyle.Fill;

@@ -48,11 +48,9 @@ namespace VelriTro.Data
         private static bool IsFirstInstance()
         {
             m_Mutex = new Mutex(false, "VelriTro");
-            bool Flag = false;
             // A zero timeout makes this a test that does not wait; owning the mutex means this is
             // the first copy.
-            Flag = m_Mutex.WaitOne(TimeSpan.Zero,false);
-            return Flag;
+            return m_Mutex.WaitOne(TimeSpan.Zero,false);
         }
 
         private static void OnExit(object sender, EventArgs args)

@@ -125,8 +125,6 @@ namespace VelriTro.DialogBox
                 {
                     comboBoxMac.Items.Add(entry.Value);
                 }
-                macManagers = null;
-                macManager = null;
             }
             catch
             {
