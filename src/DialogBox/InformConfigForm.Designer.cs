@@ -38,7 +38,7 @@ namespace VelriTro.DialogBox
             this.btnInfoSubmit = new System.Windows.Forms.Button();
             this.btnInfoCancel = new System.Windows.Forms.Button();
             this.listView1 = new System.Windows.Forms.ListView();
-            this.listViewIP = new System.Windows.Forms.ColumnHeader();
+            this.listLayerName = new System.Windows.Forms.ColumnHeader();
             this.layerRelation = new System.Windows.Forms.ColumnHeader();
             this.listIP = new System.Windows.Forms.ColumnHeader();
             this.listMac = new System.Windows.Forms.ColumnHeader();
@@ -239,7 +239,7 @@ namespace VelriTro.DialogBox
             // listView1
             // 
             this.listView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.listViewIP,
+            this.listLayerName,
             this.layerRelation,
             this.listIP,
             this.listMac,
@@ -253,10 +253,10 @@ namespace VelriTro.DialogBox
             this.listView1.UseCompatibleStateImageBehavior = false;
             this.listView1.View = System.Windows.Forms.View.Details;
             // 
-            // listViewIP
+            // listLayerName
             // 
-            this.listViewIP.Text = "层级名称";
-            this.listViewIP.Width = 115;
+            this.listLayerName.Text = "层级名称";
+            this.listLayerName.Width = 115;
             // 
             // layerRelation
             // 
@@ -336,7 +336,7 @@ namespace VelriTro.DialogBox
         private System.Windows.Forms.Button btnInfoSubmit;
         private System.Windows.Forms.Button btnInfoCancel;
         private System.Windows.Forms.ListView listView1;
-        private System.Windows.Forms.ColumnHeader listViewIP;
+        private System.Windows.Forms.ColumnHeader listLayerName;
         private System.Windows.Forms.ColumnHeader layerRelation;
         private System.Windows.Forms.ColumnHeader listIP;
         private System.Windows.Forms.ColumnHeader listMac;
