@@ -11,6 +11,7 @@ namespace VelriTro.Data
     class RunLog
     {
         private static RunLog runLog = null;
+        private static readonly object writeLock = new object();
         public RunLog() { }
 
         public static RunLog getInstance()
@@ -24,19 +25,23 @@ namespace VelriTro.Data
 
         /// <summary>
         /// Opens and closes the file on every call, so each line is on disk before the method
-        /// returns.
+        /// returns. The guard thread and the window's thread both log, so one thread at a time
+        /// opens, writes and closes the file, and every line from both reaches it.
         /// </summary>
         public void writeLog(string strMessage)
         {
-            string strLogFile = getLogFile();
-            // The using block closes the file even when a write fails.
-            using (StreamWriter writer = new StreamWriter(strLogFile, true, Encoding.UTF8))
+            lock (writeLock)
             {
-                writer.AutoFlush = true;
-                strMessage = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "         " + strMessage;
+                string strLogFile = getLogFile();
+                // The using block closes the file even when a write fails.
+                using (StreamWriter writer = new StreamWriter(strLogFile, true, Encoding.UTF8))
+                {
+                    writer.AutoFlush = true;
+                    strMessage = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "         " + strMessage;
 
-                writer.WriteLine(strMessage);
-                writer.Flush();
+                    writer.WriteLine(strMessage);
+                    writer.Flush();
+                }
             }
         }
 

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using VelriTro.Data;
 using Xunit;
 
@@ -22,6 +24,40 @@ namespace VelriTro.Tests
             Assert.Equal(2, lines.Length);
             Assert.Matches("^\uFEFF?[0-9]{4}-[0-9]{2}-[0-9]{2} [0-9]{2}:[0-9]{2}:[0-9]{2} +first$", lines[0]);
             Assert.EndsWith("second", lines[1]);
+        }
+
+        [Fact, Trait("job", "16")]
+        public void KeepsEveryLineWhenTwoThreadsWriteAtOnce()
+        {
+            string file = Startup.PathOf("log/VelriTro_" + (int)DateTime.Now.DayOfWeek + ".log");
+            Exception error = null;
+            Thread[] threads = new[] { "guard", "window" }.Select(name => new Thread(() =>
+            {
+                try
+                {
+                    for (int i = 0; i < 300; i++)
+                    {
+                        RunLog.getInstance().writeLog(name + " " + i);
+                    }
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            })).ToArray();
+
+            foreach (Thread thread in threads) thread.Start();
+            foreach (Thread thread in threads) thread.Join();
+
+            Assert.Null(error);
+            string[] lines = File.ReadAllLines(file);
+            foreach (string name in new[] { "guard", "window" })
+            {
+                for (int i = 0; i < 300; i++)
+                {
+                    Assert.Contains(lines, line => line.EndsWith(" " + name + " " + i));
+                }
+            }
         }
     }
 }
