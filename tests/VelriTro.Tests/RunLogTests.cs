@@ -29,9 +29,9 @@ namespace VelriTro.Tests
         [Fact, Trait("job", "16")]
         public void KeepsEveryLineWhenTwoThreadsWriteAtOnce()
         {
-            string file = Startup.PathOf("log/VelriTro_" + (int)DateTime.Now.DayOfWeek + ".log");
+            string[] names = { "guard", "window" };
             Exception error = null;
-            Thread[] threads = new[] { "guard", "window" }.Select(name => new Thread(() =>
+            Thread[] threads = names.Select(name => new Thread(() =>
             {
                 try
                 {
@@ -50,12 +50,12 @@ namespace VelriTro.Tests
             foreach (Thread thread in threads) thread.Join();
 
             Assert.Null(error);
-            string[] lines = File.ReadAllLines(file);
-            foreach (string name in new[] { "guard", "window" })
+            string log = Startup.Log();
+            foreach (string name in names)
             {
                 for (int i = 0; i < 300; i++)
                 {
-                    Assert.Contains(lines, line => line.EndsWith(" " + name + " " + i));
+                    Assert.Contains(" " + name + " " + i + Environment.NewLine, log);
                 }
             }
         }
